@@ -1,0 +1,9 @@
+namespace clUtils.log {
+	public class ConsoleLogger : AbstractLogger {
+		public ConsoleLogger() : base() {
+		}
+
+		protected override void Print(string s) {
+		}
+	}
+}

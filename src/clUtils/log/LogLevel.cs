@@ -1,0 +1,9 @@
+namespace clUtils.log {
+	public enum LogLevel {
+		ERROR,
+		WARN,
+		INFO,
+		DEBUG,
+		VERBOSE
+	}
+}
