@@ -18,7 +18,7 @@ namespace clUtils.gui {
 
 
 		public bool CanExecute(object parameter) {
-			return (_canExecute == null || (_canExecute)(parameter) == true);
+			return (_canExecute == null || _canExecute(parameter) == true);
 		}
 
 

@@ -4,6 +4,7 @@ namespace clUtils.log {
 		}
 
 		protected override void Print(string s) {
+			System.Console.WriteLine(s);
 		}
 	}
 }

@@ -1,0 +1,7 @@
+namespace clUtils.log {
+	public interface ILogger {
+		LogLevel[] OutputLogLevel { get; set; }
+
+		void Print(LogLevel level, string message);
+	}
+}

@@ -1,0 +1,6 @@
+namespace clUtils.log {
+	public class NullLogger : AbstractLogger {
+		protected override void Print(string s) {
+		}
+	}
+}
