@@ -1,4 +1,8 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using clUtils.io;
 using Xunit;
 
@@ -11,6 +15,37 @@ namespace clUtils.Tests {
 			string absPath = FileUtil.GetAbsolutePath(relPath, basePath);
 			Assert.Equal(Path.Combine(basePath, relPath), absPath);
 			Assert.Equal(relPath, FileUtil.GetRelativePath(basePath, absPath));
+		}
+
+
+		[Fact]
+		public void NetworkStreamUtilReadsLinesAndMultiLineReply() {
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+			Encoding iso2022jp = Encoding.GetEncoding(50220);
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			Task<string> server = Task.Run(() => {
+				using (TcpClient peer = listener.AcceptTcpClient()) {
+					NetworkStream peerStream = peer.GetStream();
+					string request = new StreamReader(peerStream, Encoding.ASCII).ReadLine();
+					byte[] reply = iso2022jp.GetBytes("こんにちは\r\nsecond\nbody 1\r\nbody 2\r\n.\r\n");
+					peerStream.Write(reply, 0, reply.Length);
+					return request;
+				}
+			});
+			using (TcpClient client = new TcpClient()) {
+				client.ReceiveTimeout = 5000;
+				client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+				NetworkStream stream = client.GetStream();
+				NetworkStreamBuffer buffer = new NetworkStreamBuffer(1024);
+				NetworkStreamUtil.SendAsciiString(stream, "LIST\r\n");
+				Assert.Equal("こんにちは", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
+				Assert.Equal("second", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
+				Assert.Equal("body 1\r\nbody 2\r\n.\r\n", NetworkStreamUtil.ReceiveMultiLineString(stream, ref buffer, ".\r\n"));
+				Assert.Equal("LIST", server.Result);
+				Assert.Equal("", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
+			}
+			listener.Stop();
 		}
 	}
 }

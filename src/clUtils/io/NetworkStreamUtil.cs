@@ -68,8 +68,8 @@ namespace clUtils.io {
 
 		public static string ReceiveMultiLineString(NetworkStream stream, ref NetworkStreamBuffer buffer, string delimiter) {
 			StringBuilder buff = new StringBuilder(10240);
-			Encoding encoding = Encoding.GetEncoding(CODEPAGE_ISO2022JP);
-			while (0 < buffer.ReadFrom(stream)) {
+			Encoding encoding = GetISO2022Encoding();
+			while (0 < buffer.DataSize || 0 < buffer.ReadFrom(stream)) {
 				buff.Append(encoding.GetString(buffer.Data, 0, buffer.DataSize));
 				buffer.Shrink(buffer.DataSize);
 				if (buff.ToString().EndsWith(delimiter)) {
