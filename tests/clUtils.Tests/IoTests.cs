@@ -2,6 +2,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using clUtils.io;
 using Xunit;
@@ -28,8 +29,13 @@ namespace clUtils.Tests {
 				using (TcpClient peer = listener.AcceptTcpClient()) {
 					NetworkStream peerStream = peer.GetStream();
 					string request = new StreamReader(peerStream, Encoding.ASCII).ReadLine();
-					byte[] reply = iso2022jp.GetBytes("こんにちは\r\nsecond\nbody 1\r\nbody 2\r\n.\r\n");
-					peerStream.Write(reply, 0, reply.Length);
+					byte[] reply = iso2022jp.GetBytes("こんにちは\r\nsecond\n本文 1\r\nbody 2\r\n.\r\n");
+					// a line and a Japanese body that each come in two reads
+					peerStream.Write(reply, 0, 5);
+					Thread.Sleep(200);
+					peerStream.Write(reply, 5, 25);
+					Thread.Sleep(200);
+					peerStream.Write(reply, 30, reply.Length - 30);
 					return request;
 				}
 			});
@@ -41,7 +47,7 @@ namespace clUtils.Tests {
 				NetworkStreamUtil.SendAsciiString(stream, "LIST\r\n");
 				Assert.Equal("こんにちは", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
 				Assert.Equal("second", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
-				Assert.Equal("body 1\r\nbody 2\r\n.\r\n", NetworkStreamUtil.ReceiveMultiLineString(stream, ref buffer, ".\r\n"));
+				Assert.Equal("本文 1\r\nbody 2\r\n.\r\n", NetworkStreamUtil.ReceiveMultiLineString(stream, ref buffer, ".\r\n"));
 				Assert.Equal("LIST", server.Result);
 				Assert.Equal("", NetworkStreamUtil.ReceiveSingleLineString(stream, ref buffer));
 			}

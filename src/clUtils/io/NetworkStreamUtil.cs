@@ -16,7 +16,8 @@ namespace clUtils.io {
 				return line;
 			}
 
-			if (0 < buffer.ReadFrom(stream)) {
+			int bytesRead;
+			while (0 < (bytesRead = buffer.ReadFrom(stream)) || 0 < buffer.DataSize) {
 				byte[] src = buffer.Data;
 				int lineEnd = 0;
 				bool cr = false;
@@ -29,6 +30,9 @@ namespace clUtils.io {
 						}
 						break;
 					}
+				}
+				if (lineEnd == src.Length && 0 < bytesRead && src.Length < buffer.BufferSize) {
+					continue;
 				}
 				Encoding encoding = GetISO2022Encoding();
 				string line2 = lineEnd == 0 ? "" : encoding.GetString(src, 0, lineEnd);
@@ -69,8 +73,10 @@ namespace clUtils.io {
 		public static string ReceiveMultiLineString(NetworkStream stream, ref NetworkStreamBuffer buffer, string delimiter) {
 			StringBuilder buff = new StringBuilder(10240);
 			Encoding encoding = GetISO2022Encoding();
+			Decoder decoder = encoding.GetDecoder();
 			while (0 < buffer.DataSize || 0 < buffer.ReadFrom(stream)) {
-				buff.Append(encoding.GetString(buffer.Data, 0, buffer.DataSize));
+				char[] chars = new char[encoding.GetMaxCharCount(buffer.DataSize)];
+				buff.Append(chars, 0, decoder.GetChars(buffer.Data, 0, buffer.DataSize, chars, 0));
 				buffer.Shrink(buffer.DataSize);
 				if (buff.ToString().EndsWith(delimiter)) {
 					return buff.ToString();
