@@ -7,7 +7,7 @@ namespace clUtils.io {
 		private static readonly int CODEPAGE_ISO2022JP = 50220;
 
 
-		private static Encoding ISO2022JjpEncoding = null;
+		private static Encoding ISO2022JPEncoding = null;
 
 
 		public static string ReceiveSingleLineString(NetworkStream stream, ref NetworkStreamBuffer buffer) {
@@ -93,11 +93,11 @@ namespace clUtils.io {
 
 
 		private static Encoding GetISO2022Encoding() {
-			if (ISO2022JjpEncoding == null) {
+			if (ISO2022JPEncoding == null) {
 				Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-				ISO2022JjpEncoding = Encoding.GetEncoding(CODEPAGE_ISO2022JP);
+				ISO2022JPEncoding = Encoding.GetEncoding(CODEPAGE_ISO2022JP);
 			}
-			return ISO2022JjpEncoding;
+			return ISO2022JPEncoding;
 		}
 	}
 }
