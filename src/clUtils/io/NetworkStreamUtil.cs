@@ -35,9 +35,9 @@ namespace clUtils.io {
 					continue;
 				}
 				Encoding encoding = GetISO2022Encoding();
-				string line2 = lineEnd == 0 ? "" : encoding.GetString(src, 0, lineEnd);
+				string result = lineEnd == 0 ? "" : encoding.GetString(src, 0, lineEnd);
 				buffer.Shrink(lineEnd + (cr ? 2 : 1));
-				return line2;
+				return result;
 			}
 			return "";
 		}
@@ -45,26 +45,26 @@ namespace clUtils.io {
 
 		private static string GetLineFromBuffer(ref NetworkStreamBuffer buffer) {
 			// バッファ内のデータ
-			byte[] src1 = buffer.Data;
+			byte[] src = buffer.Data;
 			int lineEnd = 0;
 			bool cr = false;
 			// バッファ内に改行文字があるか調べる
-			for (; lineEnd < src1.Length; ++lineEnd) {
-				if (src1[lineEnd] == (byte)'\n') {
+			for (; lineEnd < src.Length; ++lineEnd) {
+				if (src[lineEnd] == (byte)'\n') {
 					break;
-				} else if (src1[lineEnd] == (byte)'\r') {
-					if (lineEnd + 1 < src1.Length && src1[lineEnd + 1] == (byte)'\n') {
+				} else if (src[lineEnd] == (byte)'\r') {
+					if (lineEnd + 1 < src.Length && src[lineEnd + 1] == (byte)'\n') {
 						cr = true;
 					}
 					break;
 				}
 			}
 
-			if (lineEnd == src1.Length) {
+			if (lineEnd == src.Length) {
 				return null;
 			}
 			Encoding encoding = GetISO2022Encoding();
-			string line = lineEnd == 0 ? "" : encoding.GetString(src1, 0, lineEnd);
+			string line = lineEnd == 0 ? "" : encoding.GetString(src, 0, lineEnd);
 			buffer.Shrink(lineEnd + (cr ? 2 : 1));
 			return line;
 		}
