@@ -6,7 +6,6 @@ namespace clUtils.log {
 
 
 		public TextWriterLogger() : base() {
-			;
 		}
 
 
